@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-using UnityEngine.Purchasing;
 
 /// <summary>
 /// Level picker that shows unlocked rings and scrolls the list toward the last chosen level.

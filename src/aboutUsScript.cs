@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.Analytics;
 
 /// <summary>
 /// About dialogue buttons. Each link opens outside the game through Application.OpenURL.
