@@ -23,6 +23,16 @@ public class CustomPickUpScript : MonoBehaviour
     void Start()
     {
     }
+    void Update()
+    {
+        // Once the passengers walk and one reaches the check-in, they stop and the car drives on.
+        if (isMove && !isResumeCheck && checkInScriptHandler.GetComponent<PessengerTrigerScript>().isPessenger)
+        {
+            isResumeCheck = true;
+            isMove = false;
+            ResumeCar();
+        }
+    }
     void OnTriggerStay(Collider other)
     {
         if (other.gameObject.tag.Equals("TukTuk"))

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Level picker that shows unlocked rings and scrolls the list toward the last chosen level.
 /// </summary>
-public class LevelSelection : MonoBehaviour {
+public class LevelSelection : MonoBehaviour, IGSSInAppPurchases {
 
 	public ScrollRect Slider;
 	public GameObject JeepSelections;
@@ -130,9 +130,10 @@ public class LevelSelection : MonoBehaviour {
 
 	//*** IAP Handling ***
 	public void handlerIAPItem(string id){
+		GSSInAppPurchases.PurchaseItem(id, this);
 	}
 
-	public void PurchaseFailed(string sku, string errorMessage){
+	public void PurchaseFailed(string sku){
 	}
 
 	public void PurchaseCancelled(string sku){

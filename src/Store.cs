@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 
-public class Store : MonoBehaviour {
+public class Store : MonoBehaviour, IGSSInAppPurchases {
 
 	public GameObject[] Rings;
 	public Text FuelPacks;
@@ -13,7 +13,13 @@ public class Store : MonoBehaviour {
 
 		totalFuelPacks = PlayerPrefs.GetInt ("FuelPacks", 0);
 		FuelPacks.text = totalFuelPacks.ToString ();
+		ConsoliAds.onRewardedVideoAdShownEvent += incentivizeUsers;
 
+	}
+
+	void OnDestroy()
+	{
+		ConsoliAds.onRewardedVideoAdShownEvent -= incentivizeUsers;
 	}
 
 
@@ -69,10 +75,12 @@ public class Store : MonoBehaviour {
 
 	//*** IAP Handling ***
 	public void handlerIAPItem(string id){
+		GSSInAppPurchases.PurchaseItem(id, this);
 	}
 
 	public void watchVideoButtonClicked()
 	{
+		ConsoliGSSUtills.showRewardedVideo();
 	}
 
 	//////////Video Reward///////
@@ -82,7 +90,7 @@ public class Store : MonoBehaviour {
 		AddFuelPacks (1);
 	}
 
-	public void PurchaseFailed(string sku, string errorMessage){
+	public void PurchaseFailed(string sku){
 	}
 
 	public void PurchaseCancelled(string sku){
