@@ -59,6 +59,7 @@ public class BarrierOpenClose : MonoBehaviour {
 		if(col.tag == "TukTuk")
 		{
 			isCollision =true;
+			StopAllCoroutines();
 			StartCoroutine(startBarrierOpenClose("up"));
 		}
 	}
@@ -67,6 +68,7 @@ public class BarrierOpenClose : MonoBehaviour {
 		if(col.tag == "TukTuk")
 		{
 			isCollision =true;
+			StopAllCoroutines();
 			StartCoroutine(startBarrierOpenClose("down"));
 		}
 	}

@@ -15,6 +15,7 @@ public class CollisionScript : MonoBehaviour
 	private bool isBusDirection = false;
 	private bool isWrongWay = false;
 	private bool isYarCount = false;
+	private IEnumerator wrongWayCountDown;
 	// Use this for initialization
 
 	void Start () {
@@ -128,10 +129,12 @@ public class CollisionScript : MonoBehaviour
 			// The countdown keeps its state in the indicator text itself, so it starts at the full
 			// timeout here.
 			indicatorText.text = Convert.ToString (gamePlayController.wrongWayTimeOutTime);
-			StartCoroutine (startCountDownWrongWay ());
+			StartCoroutine (wrongWayCountDown = startCountDownWrongWay ());
 		} else if(col.tag == "WriteWay"){
 			isWrongWay = false;
-			StopCoroutine (startCountDownWrongWay ());
+			if (wrongWayCountDown != null) {
+				StopCoroutine (wrongWayCountDown);
+			}
 			indicatorText = gamePlayController.getIndicatorText (3);
 			indicatorText.text = Convert.ToString (gamePlayController.wrongWayTimeOutTime);
 			col.transform.parent.GetChild (0).gameObject.SetActive (true);
@@ -221,7 +224,7 @@ public class CollisionScript : MonoBehaviour
 			// 10 seconds wrong-way.
 			indicatorText.text = Convert.ToString(Convert.ToInt32(indicatorText.text) - 1);
 			if (Convert.ToInt32(indicatorText.text) > 0){
-				StartCoroutine (startCountDownWrongWay());
+				StartCoroutine (wrongWayCountDown = startCountDownWrongWay());
 			}else {
 				// Time is slowed almost to a stop before the fail screen is shown.
 				Time.timeScale = 0.00001f;

@@ -186,8 +186,14 @@ public class GamePlayTests : SceneTest
 		PlayerLoop.Run(3);
 		Assert.Equal("10", text.text);
 
+		// Back on the wrong way within a second of turning back: one countdown runs, not two.
 		Enter("Wrongway");
-		PlayerLoop.Run(10.1f);
+		PlayerLoop.Run(0.5f);
+		Enter("WriteWay");
+		Enter("Wrongway");
+		PlayerLoop.Run(5.1f);
+		Assert.Equal("5", text.text);
+		PlayerLoop.Run(5);
 		Assert.Equal("0", text.text);
 		Assert.True(game.LevelFailDialogue.activeSelf);
 		Assert.True(Time.timeScale < 0.001f);
@@ -270,6 +276,13 @@ public class GamePlayTests : SceneTest
 		Assert.InRange(barrier.localEulerAngles.z, 300, 340);
 		PlayerLoop.Run(1);
 		Assert.Equal(270, barrier.localEulerAngles.z);
+		Scenes.Touch("OnTriggerExit", trigger, car);
+		PlayerLoop.Run(2);
+		Assert.Equal(359, barrier.localEulerAngles.z);
+
+		// Leaving before it is fully up lowers it back all the same.
+		Scenes.Touch("OnTriggerEnter", trigger, car);
+		PlayerLoop.Run(0.6f);
 		Scenes.Touch("OnTriggerExit", trigger, car);
 		PlayerLoop.Run(2);
 		Assert.Equal(359, barrier.localEulerAngles.z);

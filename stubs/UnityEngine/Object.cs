@@ -104,6 +104,11 @@ namespace UnityEngine
 			PlayerLoop.tasks.RemoveAll(t => t.routine == routine);
 		}
 
+		public void StopAllCoroutines()
+		{
+			PlayerLoop.tasks.RemoveAll(t => t.owner == this && t.routine != null);
+		}
+
 		public void Invoke(string methodName, float time)
 		{
 			PlayerLoop.tasks.Add(new PlayerLoop.Task { owner = this, invoke = methodName, due = Time.time + time, frame = PlayerLoop.frame + 1 });
