@@ -35,8 +35,10 @@ public class CustomTouristDropScript : MonoBehaviour {
 
 	private void OnTriggerExit(Collider other){
 		// Leaving the trigger resets progress, so the full second has to be held again on return.
-		Parking.GetComponent<Image> ().fillAmount = 0;
-		Parking.SetActive (false);
+		if (other.gameObject.tag.Equals ("TukTuk")) {
+			Parking.GetComponent<Image> ().fillAmount = 0;
+			Parking.SetActive (false);
+		}
 	}
 	/// <summary>
 	/// Runs once per stop: the stop's children, its sibling TriggerCollider and this BoxCollider

@@ -131,6 +131,11 @@ public class TaxiSelectionScript : MonoBehaviour, IGSSInAppPurchases
         ShowSelectedBus();
     }
 
+    void OnDestroy()
+    {
+        ConsoliAds.onRewardedVideoAdShownEvent -= onRewardedVideoAdShownEvent;
+    }
+
     public void VideoButtonClicked()
     {
         buttonSound.Play();
