@@ -86,7 +86,7 @@ public class CustomPickUpScript : MonoBehaviour
         GameManagerHandler.newJeep.transform.GetChild(10).gameObject.SetActive(true);
         GameManagerHandler.newJeep.transform.GetChild(11).gameObject.SetActive(true);
 
-        MainCamera.SetActive(true); int levelNumber = PlayerPrefs.GetInt("Level", 1);
+        MainCamera.SetActive(true);
         GameManagerHandler.RbActive();
         activeDestination();
     }

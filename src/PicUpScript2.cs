@@ -86,14 +86,12 @@ public class PicUpScript2 : MonoBehaviour
         GameManagerHandler.newJeep.transform.GetChild(10).gameObject.SetActive(true);
         GameManagerHandler.newJeep.transform.GetChild(11).gameObject.SetActive(true);
         MainCamera.SetActive(true);
-        
-        int currentLevel = PlayerPrefs.GetInt("Level", 1);
        
         GameManagerHandler.changeTargetDirection.targetParent = nextTarget;
         
         // The guidance target becomes the first child of nextTarget, so nextTarget needs at least
         // one child.
-        GameManagerHandler.changeTargetDirection.target.target = nextTarget.transform.GetChild(0).transform;
+        GameManagerHandler.changeTargetDirection.target.target = nextTarget.transform.GetChild(0);
      
         GameManagerHandler.RbActive();
         activeDestination();
