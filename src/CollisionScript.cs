@@ -8,7 +8,7 @@ public class CollisionScript : MonoBehaviour
 	public GameManager gamePlayController;
 	Vector3 localPosition;
 	Vector3 localEuglerAngle;
-	private Transform transform;
+	private Transform person;
 	private Text indicatorText;
 	private Transform indicator;
 	private GameObject busStop;
@@ -71,7 +71,7 @@ public class CollisionScript : MonoBehaviour
 		}else if (col.tag == "People") {
 			if (gamePlayController.levelPassangerRestrictionOn[gamePlayController.level - 1])
 			{
-				transform = col.gameObject.transform;
+				person = col.gameObject.transform;
 				int peopleCountinGroup = col.gameObject.transform.parent.childCount;
 				Transform peopleGroup = col.gameObject.transform.parent;
 				// Every member of the group needs both an Animation and a splineMove component,
