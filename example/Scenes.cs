@@ -223,7 +223,7 @@ public static class Scenes
 		car.AddComponent<BoxCollider>();
 		car.AddComponent<Rigidbody>();
 		car.AddComponent<RCC_CarControllerV3>();
-		car.AddComponent<Checkkroyw>();
+		car.AddComponent<StartEngineScript>();
 		car.AddComponent<CustomTimeController>();
 		// Child 7 holds the passengers on board; 10 and 11 are the parts shown while driving.
 		for (int i = 0; i < 12; i++)

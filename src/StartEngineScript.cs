@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Checkkroyw : MonoBehaviour {
+public class StartEngineScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
